@@ -1,0 +1,7 @@
+namespace Core.Constant
+{
+    public static class Constants
+    {
+        public const string UploadsFolder = "uploads";
+    }
+}

@@ -1,0 +1,9 @@
+using MangerModel.Global;
+
+namespace MangerModel.MangerSection
+{
+    public class MangerSearchModel : BaseSearchModel
+    {
+        public string Name { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace MangerModel.MangerSection
+{
+    public class RefreshTokenRequest
+    {
+        public string RefreshToken { get; set; }
+    }
+}

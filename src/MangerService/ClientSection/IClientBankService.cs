@@ -1,0 +1,10 @@
+using Core;
+using MangerModel.ClientSection;
+using Model.ClientSection;
+
+namespace MangerService.ClientSection
+{
+    public interface IClientBankService : IBaseBusinessService<ClientBank, ClientBankViewModel>
+    {
+    }
+}
