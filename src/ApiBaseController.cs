@@ -20,10 +20,8 @@ namespace MangerServer.Controllers
             var directory = Path.Combine(Constants.UploadsFolder, folder);
             Directory.CreateDirectory(directory);
             var path = Path.Combine(directory, Guid.NewGuid() + Path.GetExtension(file.FileName));
-            using (var stream = new FileStream(path, FileMode.Create))
-            {
-                await file.CopyToAsync(stream);
-            }
+            using var stream = new FileStream(path, FileMode.Create);
+            await file.CopyToAsync(stream);
             return path;
         }
     }

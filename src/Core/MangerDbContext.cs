@@ -27,7 +27,7 @@ namespace Core
 
         protected override void OnModelCreating(ModelBuilder modelBuilder)
         {
-            // A deleted administrator leaves its refresh tokens without a Manger, which refuses them.
+            // Deleting an administrator leaves its refresh tokens without a Manger.
             modelBuilder.Entity<RefreshToken>().HasOne(r => r.Manger).WithMany().OnDelete(DeleteBehavior.SetNull);
         }
     }

@@ -22,14 +22,15 @@ namespace ExcelDataReader
             var dataSet = new DataSet();
             do
             {
-                var useHeaderRow = configuration.ConfigureDataTable?.Invoke(reader)?.UseHeaderRow == true;
+                var useHeaderRow = configuration.ConfigureDataTable(reader).UseHeaderRow;
                 var table = new DataTable(reader.Name);
                 for (var i = 0; i < reader.FieldCount; i++)
                     table.Columns.Add();
                 var values = new object[reader.FieldCount];
                 while (reader.Read())
                 {
-                    reader.GetValues(values);
+                    for (var i = 0; i < values.Length; i++)
+                        values[i] = reader.GetValue(i);
                     if (useHeaderRow)
                     {
                         for (var i = 0; i < values.Length; i++)

@@ -32,7 +32,7 @@ namespace Core.Security
         {
             var expiresUtc = DateTime.UtcNow.AddMinutes(_configuration.GetValue<int>("Jwt:AccessTokenMinutes"));
             var token = new JwtSecurityToken(
-                claims: new[] { new Claim(ClaimTypes.NameIdentifier, manger.Id), new Claim(ClaimTypes.Name, manger.UserName) },
+                claims: new[] { new Claim(ClaimTypes.NameIdentifier, manger.Id) },
                 expires: expiresUtc,
                 signingCredentials: new SigningCredentials(new SymmetricSecurityKey(Encoding.UTF8.GetBytes(_configuration["Jwt:Key"])), SecurityAlgorithms.HmacSha256));
             var refreshToken = new RefreshToken

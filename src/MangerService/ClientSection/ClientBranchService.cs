@@ -20,7 +20,6 @@ namespace MangerService.ClientSection
                 return false;
             branch.IsDeleted = true;
             branch.DeletedDate = DateTime.UtcNow;
-            branch.UpdatedBy = mangerId;
             await _context.SaveChangesAsync();
             return true;
         }

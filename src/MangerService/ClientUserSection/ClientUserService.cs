@@ -44,8 +44,7 @@ namespace MangerService.ClientUserSection
 
         public async Task<SearchResponseViewModel> Search(ClientUserSearchModel model)
         {
-            var query = _context.ClientUsers.Where(u => (model.ClientId == null || u.ClientId == model.ClientId) && (string.IsNullOrEmpty(model.Name) || u.Name.Contains(model.Name)));
-            return await query.ProjectToType<ClientUserViewModel>().ToSearchResponse(model);
+            return await _context.ClientUsers.Where(u => (model.ClientId == null || u.ClientId == model.ClientId) && (string.IsNullOrEmpty(model.Name) || u.Name.Contains(model.Name))).ProjectToType<ClientUserViewModel>().ToSearchResponse(model);
         }
 
         public async Task<bool> UpdatePassword(UpdatePasswordViewModel model, string mangerId)

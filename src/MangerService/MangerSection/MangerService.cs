@@ -21,8 +21,7 @@ namespace MangerService.MangerSection
 
         public async Task<SearchResponseViewModel> Search(MangerSearchModel model, string mangerId)
         {
-            var query = _context.Mangers.Where(m => string.IsNullOrEmpty(model.Name) || m.Name.Contains(model.Name) || m.UserName.Contains(model.Name));
-            return await query.ProjectToType<MangerViewModel>().ToSearchResponse(model);
+            return await _context.Mangers.Where(m => string.IsNullOrEmpty(model.Name) || m.Name.Contains(model.Name) || m.UserName.Contains(model.Name)).ProjectToType<MangerViewModel>().ToSearchResponse(model);
         }
 
         public async Task<MangerViewModel> GetById(string id)
@@ -34,7 +33,8 @@ namespace MangerService.MangerSection
         {
             if (await _context.Mangers.AnyAsync(m => m.UserName == model.UserName))
                 return null;
-            var manger = new Manger { Id = Guid.NewGuid().ToString(), Name = model.Name, UserName = model.UserName };
+            var manger = model.Adapt<Manger>();
+            manger.Id = Guid.NewGuid().ToString();
             manger.PasswordHash = _passwordHasher.HashPassword(manger, model.Password);
             _context.Mangers.Add(manger);
             await _context.SaveChangesAsync();
