@@ -45,15 +45,14 @@ namespace MangerServer.Controllers.MangerSection
 
             if (isAuthenticatedModel.IsAuthenticated)
             {
-                // A successful issue logs the user id and the serialized access token.
-                await _auditloggingService.TokenLog(0, isAuthenticatedModel.IsValidUserModel.UserId, "RequestToken", JsonConvert.SerializeObject(isAuthenticatedModel.AccessToken), null);
+                // A successful issue logs the user id and the access token's expiry, not the tokens.
+                await _auditloggingService.TokenLog(0, isAuthenticatedModel.IsValidUserModel.UserId, "RequestToken", JsonConvert.SerializeObject(new { isAuthenticatedModel.AccessToken.ExpiresUtc }), null);
                 return Ok(isAuthenticatedModel.AccessToken);
             }
             else
             {
-                // A failed attempt logs the whole request serialized, including whatever
-                // credentials it carried.
-                await _auditloggingService.TokenLog(null, null, "RequestToken", null, JsonConvert.SerializeObject(request));
+                // A failed attempt logs the user name it was tried with, not the password.
+                await _auditloggingService.TokenLog(null, null, "RequestToken", null, JsonConvert.SerializeObject(new { request.UserName }));
                 // The failure is sent as 400 whose body wraps an Unauthorized result, not as a 401
                 // status.
                 return BadRequest(Unauthorized());
@@ -84,7 +83,7 @@ namespace MangerServer.Controllers.MangerSection
             IsAuthenticatedModel isAuthenticatedModel = await _authenticateService.IsAuthenticated(refreshTokenFromDatabase.Manger);
             if (isAuthenticatedModel.IsAuthenticated)
             {
-                await _auditloggingService.TokenLog(0, refreshTokenFromDatabase.Manger.Id, "RefreshToken", JsonConvert.SerializeObject(isAuthenticatedModel.AccessToken), null);
+                await _auditloggingService.TokenLog(0, refreshTokenFromDatabase.Manger.Id, "RefreshToken", JsonConvert.SerializeObject(new { isAuthenticatedModel.AccessToken.ExpiresUtc }), null);
                 return Ok(isAuthenticatedModel.AccessToken);
             }
             await _auditloggingService.TokenLog(null, null, "RefreshToken", null, JsonConvert.SerializeObject(refreshToken));

@@ -88,8 +88,8 @@ namespace MangerServer.Controllers.TuningSection
             catch (System.Exception ex)
             {
                 // Any failure, including a parse error in a single row, is returned as 400 with
-                // the exception object as the body.
-                return BadRequest(ex);
+                // the exception message as the body.
+                return BadRequest(ex.Message);
             }
 
         }

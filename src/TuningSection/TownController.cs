@@ -81,8 +81,8 @@ namespace MangerServer.Controllers.TuningSection
             }
             catch (System.Exception ex)
             {
-                // Any exception, including a bad row, turns into a 400 that carries the exception.
-                return BadRequest(ex);
+                // Any exception, including a bad row, turns into a 400 that carries the exception message.
+                return BadRequest(ex.Message);
             }
 
         }

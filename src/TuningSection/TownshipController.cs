@@ -82,8 +82,8 @@ namespace MangerServer.Controllers.TuningSection
             }
             catch (System.Exception ex)
             {
-                // Every failure returns 400 with the exception as the body.
-                return BadRequest(ex);
+                // Every failure returns 400 with the exception message as the body.
+                return BadRequest(ex.Message);
             }
 
         }

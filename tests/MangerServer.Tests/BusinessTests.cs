@@ -46,7 +46,9 @@ namespace MangerServer.Tests
         {
             var client = await factory.SignIn();
             Assert.Equal(OK, (await Upload(client, list, "13")).StatusCode);
-            Assert.Equal(BadRequest, (await Upload(client, list, "12a")).StatusCode);
+            var bad = await Upload(client, list, "12a");
+            Assert.Equal(BadRequest, bad.StatusCode);
+            Assert.DoesNotContain("StackTrace", await bad.Content.ReadAsStringAsync());
             Assert.Equal(BadRequest, (await client.PostAsync($"/api/{list}/Upload{list}File", new MultipartFormDataContent { { new StringContent("x"), "x" } })).StatusCode);
             var imported = await client.GetFromJsonAsync<JsonElement>($"/api/{list}/GetAll/12");
             Assert.Equal("القاهرة", imported.EnumerateArray().Single().GetProperty("nameAr").GetString());

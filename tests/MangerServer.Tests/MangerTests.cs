@@ -19,8 +19,8 @@ namespace MangerServer.Tests
             Assert.Equal(BadRequest, (await factory.RequestToken("", "Admin@123")).StatusCode);
             using var scope = factory.Services.CreateScope();
             var logs = scope.ServiceProvider.GetRequiredService<MangerDbContext>().APIGatewayAuditlogs.ToList();
-            Assert.Contains(logs, l => l.MethodName == "RequestToken" && l.UserId != null);
-            Assert.Contains(logs, l => l.MethodName == "RequestToken" && l.UserId == null && l.Request.Contains("wrong"));
+            Assert.Contains(logs, l => l.MethodName == "RequestToken" && l.UserId != null && !l.Response.Contains("Token"));
+            Assert.Contains(logs, l => l.MethodName == "RequestToken" && l.UserId == null && !l.Request.Contains("wrong"));
         }
 
         [Fact]
