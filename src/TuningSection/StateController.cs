@@ -51,18 +51,18 @@ namespace MangerServer.Controllers.TuningSection
                             // columns throws and the whole upload fails.
                             foreach (DataRow item in dataSet.Tables[0].Rows)
                             {
-                                StateViewModel city = new StateViewModel();
+                                StateViewModel state = new StateViewModel();
                                 var en = item.ItemArray[0]?.ToString();
                                 // Empty cells leave the property at its default rather than
                                 // storing an empty string.
                                 if (!string.IsNullOrEmpty(en))
                                 {
-                                    city.NameEn = en;
+                                    state.NameEn = en;
                                 }
                                 var ar = item.ItemArray[1]?.ToString();
                                 if (!string.IsNullOrEmpty(ar))
                                 {
-                                    city.NameAr = ar;
+                                    state.NameAr = ar;
                                 }
                                 var countryId = item.ItemArray[2]?.ToString();
 
@@ -70,10 +70,10 @@ namespace MangerServer.Controllers.TuningSection
                                 {
                                     // int.Parse throws on a non-numeric id such as "12a", which
                                     // aborts the whole file; no partial list is inserted.
-                                    city.CountryId = int.Parse(countryId);
+                                    state.CountryId = int.Parse(countryId);
                                 }
 
-                                list.Add(city);
+                                list.Add(state);
                             }
                         }
                         // All rows go to the service in one call, after the reader is closed but

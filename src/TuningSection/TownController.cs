@@ -47,16 +47,16 @@ namespace MangerServer.Controllers.TuningSection
                             // id. A short row throws and the upload fails as a whole.
                             foreach (DataRow item in dataSet.Tables[0].Rows)
                             {
-                                TownViewModel Town = new();
+                                TownViewModel town = new();
                                 var en = item.ItemArray[0]?.ToString();
                                 if (!string.IsNullOrEmpty(en))
                                 {
-                                    Town.NameEn = en;
+                                    town.NameEn = en;
                                 }
                                 var ar = item.ItemArray[1]?.ToString();
                                 if (!string.IsNullOrEmpty(ar))
                                 {
-                                    Town.NameAr = ar;
+                                    town.NameAr = ar;
                                 }
                                 var stateId = item.ItemArray[2]?.ToString();
 
@@ -64,10 +64,10 @@ namespace MangerServer.Controllers.TuningSection
                                 {
                                     // A non-numeric state id throws here, so nothing from the file
                                     // is inserted.
-                                    Town.StateId = int.Parse(stateId);
+                                    town.StateId = int.Parse(stateId);
                                 }
 
-                                list.Add(Town);
+                                list.Add(town);
                             }
                         }
                         // The whole sheet is inserted in a single service call, tagged with the

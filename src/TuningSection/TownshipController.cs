@@ -47,18 +47,18 @@ namespace MangerServer.Controllers.TuningSection
                             // Arabic name, 2 town id; a row with fewer cells throws.
                             foreach (DataRow item in dataSet.Tables[0].Rows)
                             {
-                                TownshipViewModel Township = new();
+                                TownshipViewModel township = new();
                                 var en = item.ItemArray[0]?.ToString();
                                 // Blank cells are skipped, leaving the default value instead of an
                                 // empty string.
                                 if (!string.IsNullOrEmpty(en))
                                 {
-                                    Township.NameEn = en;
+                                    township.NameEn = en;
                                 }
                                 var ar = item.ItemArray[1]?.ToString();
                                 if (!string.IsNullOrEmpty(ar))
                                 {
-                                    Township.NameAr = ar;
+                                    township.NameAr = ar;
                                 }
                                 var townId = item.ItemArray[2]?.ToString();
 
@@ -66,10 +66,10 @@ namespace MangerServer.Controllers.TuningSection
                                 {
                                     // A town id that is not an integer throws, and no row from the
                                     // file is saved.
-                                    Township.TownId = int.Parse(townId);
+                                    township.TownId = int.Parse(townId);
                                 }
 
-                                list.Add(Township);
+                                list.Add(township);
                             }
                         }
                         // All parsed rows are inserted together in one call.
