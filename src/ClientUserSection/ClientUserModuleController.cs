@@ -19,11 +19,11 @@ namespace MangerServer.Controllers.ClientUserSection
         }
 
         [HttpGet]
-        [Route("{ClientId}/{clientUserId}")]
-        public async Task<IActionResult> GetById(int ClientId, string clientUserId)
+        [Route("{clientId}/{clientUserId}")]
+        public async Task<IActionResult> GetById(int clientId, string clientUserId)
         {
             // Both the client id and the client user id are taken from the route, in that order.
-            var data = await _clientUserModuleService.GetClientUserModule(ClientId, clientUserId);
+            var data = await _clientUserModuleService.GetClientUserModule(clientId, clientUserId);
             return Ok(data);
         }
 

@@ -22,12 +22,12 @@ namespace MangerServer.Controllers.MangerSection
         private readonly IMangerService _mangerService;
         private readonly IAPIGatewayAuditloggingService _auditloggingService;
 
-        public TokenController(IAuthenticateService AuthService
-                               , IMangerService MangerSer,
+        public TokenController(IAuthenticateService authService
+                               , IMangerService mangerSer,
                                IAPIGatewayAuditloggingService auditloggingService)
         {
-            _authenticateService = AuthService;
-            _mangerService = MangerSer;
+            _authenticateService = authService;
+            _mangerService = mangerSer;
             _auditloggingService = auditloggingService;
         }
 
@@ -72,7 +72,7 @@ namespace MangerServer.Controllers.MangerSection
 
             // The stored token is rejected when it is unknown, has no linked administrator, or has
             // expired in UTC; the client gets "Login.AutoLogout" as a sign-out signal.
-            if (refreshTokenFromDatabase == null || refreshTokenFromDatabase.Manger == null || refreshTokenFromDatabase.ExpiresUtc < DateTime.UtcNow.ToUniversalTime())
+            if (refreshTokenFromDatabase == null || refreshTokenFromDatabase.Manger == null || refreshTokenFromDatabase.ExpiresUtc < DateTime.UtcNow)
             {
                 return BadRequest("Login.AutoLogout");
             }
